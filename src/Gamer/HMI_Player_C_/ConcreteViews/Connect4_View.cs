@@ -1,0 +1,43 @@
+using System.Windows.Forms;
+using System.Drawing;
+using QueryInterpreter.ConcreteSimulators;
+
+
+namespace HMI_Player.ConcreteViews
+{
+    public class Connect4_View : RectangularBoardView
+    {
+        public Connect4_View() :
+            base(true, 8, 6, 0, 1)
+        {
+            ClearClr = Color.FromArgb(243, 223, 170);
+            this.backImage = MapImage("background_Connect4");
+        }
+
+        public override void PaintBackground(Graphics g)
+        {
+        }
+
+        public override void PaintMiddleground(Graphics g)
+        {
+            ConnectFourState s = State as ConnectFourState;
+            for (int i = 0; i < 8; i++)
+            {
+                for (int j = 0; j < 6; j++)
+                {
+                    int dy = Rectangles[i, 5 - j].Y;
+                    if (s.BRD[i, j] == 0)//player a, red
+                    {
+                        g.FillEllipse(Brushes.Red, Rectangles[i, j].X + 3, dy + 3,
+                             Rectangles[i, j].Width - 6, Rectangles[i, j].Height - 6);
+                    }
+                    else if (s.BRD[i, j] == 1)//player b , blue
+                    {
+                        g.FillEllipse(Brushes.Blue, Rectangles[i, j].X + 3, dy + 3,
+                                               Rectangles[i, j].Width - 6, Rectangles[i, j].Height - 6);
+                    }
+                }
+            }
+        }
+    }
+}
