@@ -16,7 +16,7 @@ using ConreteSimulators;
 
 namespace HMI_Player
 {
-    public class ControlForm : Form
+    public partial class ControlForm : Form
     {
         public const long RAM_LIMIT = 2000000000; //2x10^9 = ok. 3x10^9 = overflow!
 
@@ -257,7 +257,7 @@ namespace HMI_Player
         public void Ready()
         {
             richTextBox1.Visible = false;
-            string gameName = "cephalopod";
+            string gameName = Environment.GetCommandLineArgs().Skip(1).FirstOrDefault() ?? "cephalopod";
             string conf = Path.GetFileNameWithoutExtension(gameName);
 
             Cooperation = true;

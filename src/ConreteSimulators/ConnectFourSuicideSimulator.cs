@@ -1,0 +1,10 @@
+namespace ConreteSimulators
+{
+    public class ConnectFourSuicideSimulator : ConnectFourSimulator
+    {
+        public ConnectFourSuicideSimulator()
+        {
+            Suicide = true;
+        }
+    }
+}

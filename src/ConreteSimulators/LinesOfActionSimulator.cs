@@ -1,0 +1,12 @@
+using QueryInterpreter.ConcreteSimulators;
+
+namespace ConreteSimulators
+{
+    public class LinesOfActionSimulator : ISimulator
+    {
+        public LinesOfActionSimulator()
+        {
+            State = new LinesOfActionState();
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using QueryInterpreter.ConcreteSimulators;
+
+namespace ConreteSimulators
+{
+    public class NbSimulator : ISimulator
+    {
+        public NbSimulator()
+        {
+            State = new NbState();
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace ConreteSimulators
+{
+    public class PentagoSuicideSimulator : PentagoSimulator
+    {
+        public PentagoSuicideSimulator()
+        {
+            Suicide = true;
+        }
+    }
+}

@@ -1,0 +1,15 @@
+namespace QueryInterpreter
+{
+    public enum GameName
+    {
+        PentagoSuicide,
+        Pentago,
+        NineBoardTicTacToe,
+        ConnectFour,
+        ConnectFourSuicide,
+        CephalopodMicro,
+        Breakthrough,
+        LinesOfAction,
+        LinesOfActionSmall
+    }
+}

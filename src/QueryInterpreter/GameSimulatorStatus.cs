@@ -1,0 +1,8 @@
+namespace QueryInterpreter
+{
+    public enum GameSimulatorStatus
+    {
+        OK,
+        TimeLimitExceeded
+    }
+}
