@@ -29,7 +29,7 @@ namespace HMI_Player.Tests
             state.BRD[1, 2] = -5;
 
             var atCenter = state.LegalActions().Where(a => a[0] == 2 && a[1] == 2).ToList();
-            Assert.Equal(new[] { "c3 (c2 d3)", "c3 (c2 c4)", "c3 (d3 c4)", "c3 (c2 d3 c4)", "c3 (b3 c4)" },
+            Assert.Equal(new[] { "c3 (c2 d3)", "c3 (c2 c4)", "c3 (d3 c4)", "c3 (c2 d3 c4)", "c3 (c4 b3)" },
                 atCenter.Select(a => state.ActionToHuman(0, a, new List<Point>())));
 
             var coordinates = new List<Point>();
