@@ -27,6 +27,7 @@ namespace HMI_Player.Tests
             state.BRD[3, 2] = -3;
             state.BRD[2, 3] = 1;
             state.BRD[1, 2] = -5;
+            state.BRD[1, 1] = 1;
 
             var atCenter = state.LegalActions().Where(a => a[0] == 2 && a[1] == 2).ToList();
             Assert.Equal(new[] { "c3 (c2 d3)", "c3 (c2 c4)", "c3 (d3 c4)", "c3 (c2 d3 c4)", "c3 (c4 b3)" },
@@ -41,7 +42,7 @@ namespace HMI_Player.Tests
             Assert.Equal(-6, state.BRD[2, 2]);
             Assert.Equal(new[] { 0, 0, 0, -5 }, new[] { state.BRD[2, 1], state.BRD[3, 2], state.BRD[2, 3], state.BRD[1, 2] });
             Assert.Equal(0, state.ActivePlayerIndex);
-            Assert.Equal(new[] { 3, 0, 1 }, state.LegalActions().Single(a => a[0] == 3 && a[1] == 0));
+            Assert.Equal(new[] { 2, 1, 0 }, state.LegalActions().Single(a => a[0] == 2 && a[1] == 1));
         }
     }
 }
