@@ -1,35 +1,14 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-
 namespace QueryInterpreter.ConcreteSimulators
 {
-    public class LinesOfAction7State : IGameState
+    public class LinesOfAction7State : LinesOfActionState
     {
-        public int[,] BRD = new int[7, 7];
-
-        public static void InitializeStatics()
+        public LinesOfAction7State() : base(7)
         {
         }
 
-        public override IGameState Clone()
+        public static new void InitializeStatics()
         {
-            throw new NotImplementedException();
-        }
-
-        public override List<int[]> LegalActions()
-        {
-            throw new NotImplementedException();
-        }
-
-        public override void Apply(int[] action)
-        {
-            throw new NotImplementedException();
-        }
-
-        protected override string Describe(int[] action, List<Point> coordinates)
-        {
-            throw new NotImplementedException();
+            FillLines(7);
         }
     }
 }
