@@ -5,8 +5,10 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using ConreteSimulators;
 using QueryInterpreter;
 using QueryInterpreter.ConcreteSimulators;
+using QueryInterpreter._Tree;
 using Xunit;
 
 namespace HMI_Player.Tests
@@ -177,6 +179,22 @@ namespace HMI_Player.Tests
                 ctrl.ViewForm.DrawToBitmap(bitmap, new Rectangle(0, 0, 425, 425));
                 Assert.Equal(view.ClearClr.ToArgb(), bitmap.GetPixel(200, 200).ToArgb());
             }
+        }
+        [Fact]
+        public void AlphabeticalOrderSortsTheListedActions()
+        {
+            var simulator = new PentagoSimulator();
+            simulator.State.Apply(simulator.State.LegalActions()[0]);
+            simulator.ComputeLegalMoves();
+            var tree = new GameTree(simulator);
+            var texts = tree.Root.AvailableMoves[1].Realizations.Select(a => tree.Root.State.ActionToHuman(1, a, new List<Point>())).ToList();
+
+            actForm.OnPlay(tree);
+            Assert.Equal(texts.OrderBy(t => t, StringComparer.CurrentCulture), Actions);
+
+            Find<CheckBox>(actForm, "checkBox1").Checked = false;
+            actForm.OnPlay(tree);
+            Assert.Equal(texts, Actions);
         }
     }
 }
