@@ -9,9 +9,6 @@ namespace QueryInterpreter.ConcreteSimulators
         public const int EMPTY = -1;
         private static int[,] Start;
 
-        //0: a piece of player 0 moving up, 1: a piece of player 1 moving down, EMPTY
-        public int[,] BRD;
-
         public static void InitializeStatics()
         {
             Start = new int[SIZE, SIZE];
@@ -26,14 +23,8 @@ namespace QueryInterpreter.ConcreteSimulators
 
         public BreakthroughState()
         {
+            //0: a piece of player 0 moving up, 1: a piece of player 1 moving down, EMPTY
             BRD = (int[,])Start.Clone();
-        }
-
-        public override IGameState Clone()
-        {
-            var copy = (BreakthroughState)MemberwiseClone();
-            copy.BRD = (int[,])BRD.Clone();
-            return copy;
         }
 
         //an action is {fromX, fromY, toX, toY}

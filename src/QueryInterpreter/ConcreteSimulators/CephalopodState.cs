@@ -9,15 +9,12 @@ namespace QueryInterpreter.ConcreteSimulators
         private static readonly int[] DX = { 0, 1, 0, -1 };
         private static readonly int[] DY = { -1, 0, 1, 0 };
 
-        //+n: a die of player 0 showing n, -n: a die of player 1, 0: empty
-        public int[,] BRD = new int[SIZE, SIZE];
         public int Empty = SIZE * SIZE;
 
-        public override IGameState Clone()
+        public CephalopodState()
         {
-            var copy = (CephalopodState)MemberwiseClone();
-            copy.BRD = (int[,])BRD.Clone();
-            return copy;
+            //+n: a die of player 0 showing n, -n: a die of player 1, 0: empty
+            BRD = new int[SIZE, SIZE];
         }
 
         //an action is {x, y, the captured neighbours as bits of DX/DY}

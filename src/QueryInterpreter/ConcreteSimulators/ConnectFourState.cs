@@ -13,11 +13,10 @@ namespace QueryInterpreter.ConcreteSimulators
         //the four-cell lines through each cell, each as {x0, y0, x1, y1, x2, y2, x3, y3}
         private static List<int[]>[,] Lines;
 
-        //0: a disc of player 0, 1: a disc of player 1, EMPTY; y = 0 is the bottom row
-        public int[,] BRD = new int[WIDTH, HEIGHT];
-
         public ConnectFourState()
         {
+            //0: a disc of player 0, 1: a disc of player 1, EMPTY; y = 0 is the bottom row
+            BRD = new int[WIDTH, HEIGHT];
             for (int x = 0; x < WIDTH; x++)
             {
                 for (int y = 0; y < HEIGHT; y++)
@@ -61,13 +60,6 @@ namespace QueryInterpreter.ConcreteSimulators
                 }
             }
             Lines = lines;
-        }
-
-        public override IGameState Clone()
-        {
-            var copy = (ConnectFourState)MemberwiseClone();
-            copy.BRD = (int[,])BRD.Clone();
-            return copy;
         }
 
         //an action is {the column}

@@ -12,7 +12,15 @@ namespace QueryInterpreter.ConcreteSimulators
         //the player who won, -1 for none or a draw
         public int Winner = -1;
 
-        public abstract IGameState Clone();
+        //the board as the game's view reads it
+        public int[,] BRD;
+
+        public IGameState Clone()
+        {
+            var copy = (IGameState)MemberwiseClone();
+            copy.BRD = (int[,])BRD.Clone();
+            return copy;
+        }
 
         //the actions of the active player, always in the same order
         public abstract List<int[]> LegalActions();

@@ -12,8 +12,6 @@ namespace QueryInterpreter.ConcreteSimulators
         private static readonly Point[][,,][] Lines = new Point[9][,,][];
 
         protected readonly int Size;
-        //1: a piece of player 0, 2: a piece of player 1, 0: empty
-        public int[,] BRD;
 
         public LinesOfActionState() : this(8)
         {
@@ -22,6 +20,7 @@ namespace QueryInterpreter.ConcreteSimulators
         protected LinesOfActionState(int size)
         {
             Size = size;
+            //1: a piece of player 0, 2: a piece of player 1, 0: empty
             BRD = new int[size, size];
             for (int i = 1; i < size - 1; i++)
             {
@@ -65,13 +64,6 @@ namespace QueryInterpreter.ConcreteSimulators
         private static bool Inside(int x, int y, int size)
         {
             return x >= 0 && y >= 0 && x < size && y < size;
-        }
-
-        public override IGameState Clone()
-        {
-            var copy = (LinesOfActionState)MemberwiseClone();
-            copy.BRD = (int[,])BRD.Clone();
-            return copy;
         }
 
         //an action is {fromX, fromY, toX, toY}

@@ -8,13 +8,13 @@ namespace QueryInterpreter.ConcreteSimulators
         public const int SIZE = 9;
         public const int EMPTY = -1;
 
-        //0: X of player 0, 1: O of player 1, EMPTY
-        public int[,] BRD = new int[SIZE, SIZE];
         public int LastX = -1, LastY = -1;
         public int Empty = SIZE * SIZE;
 
         public NbState()
         {
+            //0: X of player 0, 1: O of player 1, EMPTY
+            BRD = new int[SIZE, SIZE];
             for (int x = 0; x < SIZE; x++)
             {
                 for (int y = 0; y < SIZE; y++)
@@ -22,13 +22,6 @@ namespace QueryInterpreter.ConcreteSimulators
                     BRD[x, y] = EMPTY;
                 }
             }
-        }
-
-        public override IGameState Clone()
-        {
-            var copy = (NbState)MemberwiseClone();
-            copy.BRD = (int[,])BRD.Clone();
-            return copy;
         }
 
         public override List<int[]> LegalActions()

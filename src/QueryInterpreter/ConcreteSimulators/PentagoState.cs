@@ -12,14 +12,10 @@ namespace QueryInterpreter.ConcreteSimulators
         private static readonly int[] DX = { 1, 0, 1, 1 };
         private static readonly int[] DY = { 0, 1, 1, -1 };
 
-        //1: a marble of player 0, 2: a marble of player 1, 0: empty; y = 0 is the top row
-        public int[,] BRD = new int[SIZE, SIZE];
-
-        public override IGameState Clone()
+        public PentagoState()
         {
-            var copy = (PentagoState)MemberwiseClone();
-            copy.BRD = (int[,])BRD.Clone();
-            return copy;
+            //1: a marble of player 0, 2: a marble of player 1, 0: empty; y = 0 is the top row
+            BRD = new int[SIZE, SIZE];
         }
 
         //an action is {x, y, quadrant (0 top-left, 1 top-right, 2 bottom-left, 3 bottom-right), 0 clockwise or 1 anticlockwise}
