@@ -115,25 +115,35 @@ namespace HMI_Player.Tests
             Assert.Equal(qualities.OrderByDescending(q => q), qualities);
         }
 
-        //clicks the button and closes the message box it shows; returns the box's caption
-        private string ClickAndCloseMessage(Button button)
+        //does the action and answers the first message box it shows with the named button, any later one with No; returns the boxes' captions
+        private List<string> AnswerMessages(Action action, string answer)
         {
-            string caption = null;
+            var boxes = new List<Form>();
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != actForm && f != ctrl && f != ctrl.ViewForm);
+                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != actForm && f != ctrl && f != ctrl.ViewForm && !boxes.Contains(f));
                 if (box != null)
                 {
-                    timer.Stop();
-                    caption = box.Text;
-                    box.Close();
+                    boxes.Add(box);
+                    box.Controls.OfType<Button>().First(b => b.Text == (boxes.Count == 1 ? answer : "No")).PerformClick();
                 }
             };
             timer.Start();
-            button.PerformClick();
+            action();
             timer.Dispose();
-            return caption;
+            return boxes.Select(b => b.Text).ToList();
+        }
+
+        [Fact]
+        public void ClosingTheActionFormAsksOnceAndYesClosesTheThreeWindows()
+        {
+            Play();
+            Assert.Equal(new[] { "Warning" }, AnswerMessages(actForm.Close, "No"));
+            Assert.True(actForm.Visible && ctrl.Visible && ctrl.ViewForm.Visible);
+
+            Assert.Equal(new[] { "Warning" }, AnswerMessages(actForm.Close, "Yes"));
+            Assert.False(actForm.Visible || ctrl.Visible || ctrl.ViewForm.Visible);
         }
 
         [Fact]
@@ -154,7 +164,7 @@ namespace HMI_Player.Tests
 
             Find<Button>(ctrl, "buttonDisableOther").PerformClick();
             Assert.All(Rows, r => Assert.False(r.Enabled));
-            Assert.Equal("Warning", ClickAndCloseMessage(Find<Button>(ctrl, "buttonRunSimulation")));
+            Assert.Equal(new[] { "Warning" }, AnswerMessages(Find<Button>(ctrl, "buttonRunSimulation").PerformClick, "OK"));
             Assert.Equal("2", Find<Label>(ctrl, "labelSimulationsLeft").Text);
 
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)

@@ -13,6 +13,7 @@ namespace HMI_Player
     {
         public ControlForm ctrlForm;
         private Random r = new Random();
+        private bool exitConfirmed = false;
 
         public ActionForm()
         {
@@ -127,12 +128,17 @@ namespace HMI_Player
 
         private void ActionForm_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (exitConfirmed)
+            {
+                return;
+            }
             DialogResult result = MessageBox.Show("Are you sure to exit?", "Warning", MessageBoxButtons.YesNo);
             if (result == DialogResult.No)
             {
                 e.Cancel = true;
                 return;
             }
+            exitConfirmed = true;
             ctrlForm.Close();
             Application.Exit();
         }
