@@ -748,13 +748,17 @@ namespace HMI_Player
 
         private void buttonDisableOther_Click(object sender, EventArgs e)
         {
+            SaveSelection();
+
             foreach (var item in listBoxNodes.Items)
             {
                 var el = item as NodeElement;
-                EnableNode(el, false);
+                if (!savedSelectedItems.Contains(el))
+                    EnableNode(el, false);
             }
 
             RegenerateList();
+            LoadSelection();
         }
 
         private void buttonEnableAll_Click(object sender, EventArgs e)

@@ -163,6 +163,8 @@ namespace HMI_Player.Tests
             Assert.True(first.HmiData.Enabled);
 
             Find<Button>(ctrl, "buttonDisableOther").PerformClick();
+            Assert.Equal(new[] { first }, Rows.Where(r => r.Enabled).Select(r => r.Node));
+            toggle.PerformClick();
             Assert.All(Rows, r => Assert.False(r.Enabled));
             Assert.Equal(new[] { "Warning" }, AnswerMessages(Find<Button>(ctrl, "buttonRunSimulation").PerformClick, "OK"));
             Assert.Equal("2", Find<Label>(ctrl, "labelSimulationsLeft").Text);
