@@ -24,7 +24,7 @@ namespace HMI_Player
         public bool Cooperation = true;
         public int MaxActionStep = 3;
         public int ActionStepTime = 1500;
-        public int PlayCock;
+        public int PlayClock;
 
         public Dictionary<UctNode, NodeElement> NodeMapping = new Dictionary<UctNode, NodeElement>();
 
@@ -269,7 +269,7 @@ namespace HMI_Player
 
             ActionStepTime = 1500;
             
-            PlayCock = (int)(2.4 * ActionStepTime);
+            PlayClock = (int)(2.4 * ActionStepTime);
 
             LogTimestamp("started game: " + conf + " cooperation:" + Cooperation.ToString());
             
@@ -351,7 +351,7 @@ namespace HMI_Player
             
             actForm.OnPlay(PlayerTree);
 
-            opponentTask = Task.Factory.StartNew(() => { Job_Opponent(PlayCock); });
+            opponentTask = Task.Factory.StartNew(() => { Job_Opponent(PlayClock); });
             Simulate();
                         
 

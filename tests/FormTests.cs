@@ -24,7 +24,7 @@ namespace HMI_Player.Tests
             ctrl = new ControlForm(actForm);
             actForm.Show();
             ctrl.ActionStepTime = 200;
-            ctrl.PlayCock = 200;
+            ctrl.PlayClock = 200;
         }
 
         public void Dispose()
