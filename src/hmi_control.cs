@@ -641,7 +641,7 @@ namespace HMI_Player
             return el.OurAction.Contains(action);
         }
         
-        private void ActionForm_FormClosing(object sender, FormClosingEventArgs e)
+        private void ControlForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             ShutdownRequest = true;
         }
