@@ -6,7 +6,7 @@ namespace HMI_Player
 {
     public class ImageLoader
     {
-        public static string[] ImageExtensions = new[] { ".png", ".pneg", ".jpg", ".bmp" };
+        public static string[] ImageExtensions = new[] { ".png", ".jpeg", ".jpg", ".bmp" };
         public static Dictionary<string, Image> Images = new Dictionary<string, Image>();
 
         public static Image GetImage(string imageName)
