@@ -478,16 +478,15 @@ namespace HMI_Player
                 quals.Reverse();
                 sb.Append("SIMULATIONS ENDED WITH: ");
 
-                foreach (double qq in quals)
+                foreach (double quality in quals)
                 {
-                    double qq2 = (double)qq;
                     string outcome = "YOUR WINS";
-                    if (qq2 > 0.1 && qq2 < 0.9)
+                    if (quality > 0.1 && quality < 0.9)
                         outcome = "DRAWS";
-                    else if (qq2 < 0.1)
+                    else if (quality < 0.1)
                         outcome = "YOUR LOSSES";
 
-                    sb.AppendFormat("[{0}: {1}] ", outcome, el.Node.HmiData.ScoreHistogram[qq2]);                 
+                    sb.AppendFormat("[{0}: {1}] ", outcome, el.Node.HmiData.ScoreHistogram[quality]);                 
                                                             
                 }
                 el.AdvancedText = sb.ToString();                
