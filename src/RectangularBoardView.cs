@@ -95,8 +95,8 @@ namespace HMI_Player
             int cornerWidth = newWidth - 2 * MARGIN;
             if (ScaleFactor < 1)
             {
-                this.DefaultCellHeight = (double)cornerHeight / (double)Y_MAX;
-                this.DefaultCellWidth = (double)cornerWidth / (double)X_MAX;
+                this.DefaultCellHeight = (double)cornerHeight / Y_MAX;
+                this.DefaultCellWidth = (double)cornerWidth / X_MAX;
             }
             else
             {
@@ -266,7 +266,7 @@ namespace HMI_Player
             if (X_MAX == Y_MAX) { result.X = result.Y = dimension; }
             else
             {
-                float factor = (float)X_MAX / (float)Y_MAX;
+                float factor = (float)X_MAX / Y_MAX;
 
                 if (X_MAX > Y_MAX)
                 {//landscape
