@@ -21,11 +21,11 @@ namespace HMI_Player.ConcreteViews
         public override void PaintMiddleground(Graphics g)
         {
             BreakthroughState s = State as BreakthroughState;
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < X_MAX; i++)
             {
-                for (int j = 0; j < 8; j++)
+                for (int j = 0; j < Y_MAX; j++)
                 {
-                    int dy = Rectangles[i, 7 - j].Y;
+                    int dy = Rectangles[i, Y_MAX - 1 - j].Y;
                     if (s.BRD[i, j] == 0)//player a, red
                     {
                         g.FillEllipse(Brushes.Red, Rectangles[i, j].X + 3, dy + 3,

@@ -26,9 +26,9 @@ namespace HMI_Player.ConcreteViews
         public override void PaintMiddleground(Graphics g)
         {
             CephalopodState s = State as CephalopodState;
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < X_MAX; i++)
             {
-                for (int j = 0; j < 5; j++)
+                for (int j = 0; j < Y_MAX; j++)
                 {
                     switch (s.BRD[i, j])
                     {

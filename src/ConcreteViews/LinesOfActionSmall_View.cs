@@ -19,11 +19,11 @@ namespace HMI_Player.ConcreteViews
         public override void PaintMiddleground(Graphics g)
         {
             LinesOfAction7State s = State as LinesOfAction7State;
-            for (int i = 0; i < 7; i++)
+            for (int i = 0; i < X_MAX; i++)
             {
-                for (int j = 0; j < 7; j++)
+                for (int j = 0; j < Y_MAX; j++)
                 {
-                    int dy = Rectangles[i, 6 - j].Y;
+                    int dy = Rectangles[i, Y_MAX - 1 - j].Y;
                     if (s.BRD[i, j] == 1)
                     {
                         g.FillEllipse(Brushes.Red, Rectangles[i, j].X + 3, dy + 3,

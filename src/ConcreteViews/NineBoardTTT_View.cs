@@ -20,9 +20,9 @@ namespace HMI_Player.ConcreteViews
         {
             NbState nbT3 = State as NbState;
 
-            for (int i = 0; i < 9; i++)
+            for (int i = 0; i < X_MAX; i++)
             {
-                for (int j = 0; j < 9; j++)
+                for (int j = 0; j < Y_MAX; j++)
                 {
                     if (nbT3.BRD[i, j] == 0)
                     {

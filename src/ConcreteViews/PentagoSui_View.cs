@@ -21,9 +21,9 @@ namespace HMI_Player.ConcreteViews
         public override void PaintMiddleground(Graphics g)
         {
             PentagoState s = State as PentagoState;
-            for (int i = 0; i < 6; i++)
+            for (int i = 0; i < X_MAX; i++)
             {
-                for (int j = 0; j < 6; j++)
+                for (int j = 0; j < Y_MAX; j++)
                 {
                     if (s.BRD[i, j] == 1)//player a, red
                     {
