@@ -581,14 +581,12 @@ namespace HMI_Player
                 {
                     if (ignored)
                     {
-                        this.Text = "RAM exceed: second time";
-                        Application.DoEvents();
+                        BeginInvoke(new Action(() => this.Text = "RAM exceed: second time"));
                         return;
                     }
                     else
                     {
-                        this.Text = "RAM exceed: first time";
-                        Application.DoEvents();
+                        BeginInvoke(new Action(() => this.Text = "RAM exceed: first time"));
                         ignored = true;
                         GC.Collect();
                     }

@@ -192,6 +192,17 @@ namespace HMI_Player.Tests
                 Assert.Equal(view.ClearClr.ToArgb(), bitmap.GetPixel(200, 200).ToArgb());
             }
         }
+
+        [Fact]
+        public void BoardPictureSavedAsJpegIsMapped()
+        {
+            var view = (RectangularBoardView)ctrl.ViewForm.mainView;
+            using (var picture = new Bitmap(4, 4))
+            {
+                picture.Save(Path.Combine("image", "board_saved.jpeg"), System.Drawing.Imaging.ImageFormat.Jpeg);
+            }
+            Assert.Equal(4, view.MapImage("board_saved").Width);
+        }
         [Fact]
         public void AlphabeticalOrderSortsTheListedActions()
         {
